@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class SwithcAnimation : MonoBehaviour {
+
+	public Animator anim;
+	/// <summary>
+	/// Turns the Smile flag on; EndSmile turns it back off.
+	/// </summary>
+	void SendSmile(){
+		anim.SetBool ("Smile", true);
+	}
+	void EndSmile(){
+		anim.SetBool ("Smile", false);
+	}
+}
