@@ -5,7 +5,7 @@ using Random = UnityEngine.Random;
 
 /// <summary>
 /// Records points traced on colliders tagged "Finish", then moves along that path repeated
-/// multyplierOfPath times and reloads the level at the end.
+/// multyplierOfPath times and stops at its end, where ControllerGame decides between win and loss.
 /// </summary>
 public class BlackMove : MonoBehaviour
 {
@@ -81,10 +81,11 @@ public class BlackMove : MonoBehaviour
 				counter += 1;
 			}
 			
-			// Reloading once counter reaches mass.Length-2 keeps mass[counter+1] in range.
+			// Stopping once counter reaches mass.Length-2 keeps mass[counter+1] in range.
 			if(counter > mass.Length-3)
 			{
-				Application.LoadLevel(Application.loadedLevel);
+				isFinished = true;
+				endPoint = true;
 			}
 		}
 	}

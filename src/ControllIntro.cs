@@ -1,4 +1,5 @@
 using UnityEngine;
+using GooglePlayGames;
 
 public class ControllIntro : MonoBehaviour {
 	public GUITexture gui;
@@ -9,6 +10,8 @@ public class ControllIntro : MonoBehaviour {
 	void Start () {
 		fader = GetComponent<Fader>();
 		time = Time.time;
+		PlayGamesPlatform.Activate();
+		Social.localUser.Authenticate((bool success) => { });
 	}
 	
 	// Update is called once per frame

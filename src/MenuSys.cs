@@ -30,13 +30,13 @@ public class MenuSys : MonoBehaviour {
 				Time.timeScale = 1;
 			}
 			if(GUI.Button( new Rect(Screen.width/2 + 50,Screen.height/4,Screen.width/3 + 10 ,Screen.height/2),"I Give Up  :-(")){
-				// In "MenuMain" giving up quits the app; in any other scene it loads "MainMenu".
+				// In "MenuMain" giving up quits the app; in any other scene it loads "MenuMain".
 				if(Application.loadedLevelName == "MenuMain"){
 					isPaused = false;
 					// Sign-out and ad failures are swallowed so quitting still happens.
 					try{
 						((PlayGamesPlatform)Social.Active).SignOut();
-						GameObject.FindGameObjectWithTag("AdMob").GetComponent<Demo_Admob>().ShowInterstitialAd();
+						GameObject.FindGameObjectWithTag("Admob").GetComponent<Demo_Admob>().ShowInterstitialAd();
 					}
 					catch{
 						
@@ -48,7 +48,7 @@ public class MenuSys : MonoBehaviour {
 				else{
 					isPaused = false;
 					Time.timeScale = 1;
-					Application.LoadLevel("MainMenu");
+					Application.LoadLevel("MenuMain");
 				}
 			}
 		}

@@ -12,4 +12,7 @@ public class SwithcAnimation : MonoBehaviour {
 	void EndSmile(){
 		anim.SetBool ("Smile", false);
 	}
+	void SetSad(){
+		anim.SetBool ("Sad", true);
+	}
 }
