@@ -21,6 +21,11 @@ public class World {
 	public static T Find<T>(string tag) where T : Component => GameObject.FindGameObjectWithTag(tag).GetComponent<T>();
 
 	public static int Logged(string line) => Host.log.Count(l => l == line);
+
+	public static void Touch(TouchPhase phase, float x, float y) {
+		Host.touches = new[] { new Touch { position = new Vector2(x, y), phase = phase } };
+		Host.Frame();
+	}
 }
 
 public class GameTests : World {

@@ -70,8 +70,7 @@ public class MenuTests : World {
 		menu.AddComponent<GUITexture>().pixelInset = new Rect(0, 0, 100, 50);
 		menu.AddComponent<touch>();
 		Host.Frame();
-		Host.touches = new[] { new Touch { position = new Vector2(50, 25), phase = TouchPhase.Began } };
-		Host.Frame();
+		Touch(TouchPhase.Began, 50, 25);
 		Assert.Equal(1, Logged("Loaded level 1 MenuMain"));
 	}
 
