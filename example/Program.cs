@@ -104,7 +104,7 @@ public static class Scenes {
 		}
 	}
 
-	public static GameObject Finish() {
+	static GameObject Finish() {
 		var go = Make("Surface", "Finish", 0, 0);
 		go.transform.localScale = new Vector3(20, 12, 0.1f);
 		go.AddComponent<Collider>();

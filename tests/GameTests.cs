@@ -18,6 +18,12 @@ public class World {
 		Host.Frame();
 	}
 
+	public static GameObject With<T>(string name, string tag, float x, float y, float size = 1) where T : Component, new() {
+		var go = Scenes.Make(name, tag, x, y, size);
+		go.AddComponent<T>();
+		return go;
+	}
+
 	public static T Find<T>(string tag) where T : Component => GameObject.FindGameObjectWithTag(tag).GetComponent<T>();
 
 	public static int Logged(string line) => Host.log.Count(l => l == line);

@@ -41,8 +41,8 @@ public class MenuTests : World {
 		Scenes.Make("Ads", "Admob", 0, 3).AddComponent<Demo_Admob>();
 		Scenes.Make("Cube", "Untagged", -5, 0).AddComponent<Collider>();
 		Scenes.Make("Level2", "LoadThis", -5, 3).AddComponent<Collider>();
-		var near = Body(-3, 0);
-		var far = Body(5, -3);
+		var near = With<Collider>("Near", "Untagged", -3, 0).AddComponent<Rigidbody>();
+		var far = With<Collider>("Far", "Untagged", 5, -3).AddComponent<Rigidbody>();
 		Assert.True(Social.localUser.authenticated);
 		Scenes.Click(640, 240);
 		Scenes.Click(640, 384);
@@ -55,12 +55,6 @@ public class MenuTests : World {
 		Assert.Equal(0, far.velocity.x);
 		Scenes.Click(160, 384);
 		Assert.Equal(1, Logged("Loaded level 3 Level2"));
-	}
-
-	static Rigidbody Body(float x, float y) {
-		var go = Scenes.Make("Body", "Untagged", x, y);
-		go.AddComponent<Collider>();
-		return go.AddComponent<Rigidbody>();
 	}
 
 	[Fact]

@@ -4,12 +4,6 @@ using UnityEngine;
 using Xunit;
 
 public class SceneryTests : World {
-	static GameObject With<T>(string name, string tag, float x, float y, float size = 1) where T : Component, new() {
-		var go = Scenes.Make(name, tag, x, y, size);
-		go.AddComponent<T>();
-		return go;
-	}
-
 	[Fact]
 	public void BouncePadsMirrorTheRestOfThePath() {
 		Load(2);

@@ -161,8 +161,9 @@ namespace UnityEngine {
 			}
 		}
 		public static void LoadLevel(string name) {
-			if (Host.scenes.Exists(s => s.name == name)) {
-				LoadLevel(Host.scenes.FindIndex(s => s.name == name));
+			int index = Host.scenes.FindIndex(s => s.name == name);
+			if (index >= 0) {
+				LoadLevel(index);
 			}
 			else {
 				Debug.Log("Level " + name + " can't be loaded");
