@@ -44,7 +44,7 @@ public class BlackMove : MonoBehaviour
 		timer = Time.time + 0.5f;
 		isAlive = true;
 		trail = trailGO.GetComponent<TrailRenderer>();
-		// Buffer for traced points, capacity 300.
+		// Buffer for traced points, 300 at first; TouchMoved doubles it when it is full.
 		alien = new Vector3[300];
 		touchEnded = false;
 		audioSource = this.GetComponent<AudioSource>();
@@ -312,6 +312,8 @@ public class BlackMove : MonoBehaviour
 			
 			// Post-increment: count is the slot for this point.
 			int count = playerMadedTouchCount ++;
+			if(count == alien.Length)
+				Array.Resize(ref alien, count * 2);
 			alien[count] = hit.point;
 			
 			// Preview markers are spaced at least 0.1 units apart.

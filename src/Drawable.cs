@@ -46,14 +46,17 @@ public class Drawable : MonoBehaviour {
 					}
 					ended = false;//flag of way = false
 					movePoint = null;
-					// A new touch drops the old buffer and starts a 100-point one.
+					// A new touch drops the old buffer and starts a 100-point one, which grows as needed.
 					movePoint = new Vector3[100];//new way
+					counter = 0;
 				}
 				Touch b = Input.GetTouch(i);//get one touch
 				if(b.phase == TouchPhase.Moved){//if finger on screen and he moved than...
 					ray = Camera.main.ScreenPointToRay(Input.GetTouch (i).position);
 					if(Physics.Raycast(ray,out hit)&& hit.collider.tag == "Finish"){
 						// Only moves whose ray hits a "Finish" collider add a point.
+						if(counter == movePoint.Length)
+							System.Array.Resize(ref movePoint, counter * 2);
 						movePoint[counter++] = hit.point;
 					}
 				}
@@ -78,8 +81,8 @@ public class Drawable : MonoBehaviour {
 		}
 	}
 	void Draw(){
-		lineRenderer.SetVertexCount (movePoint.Length);//Count of Vertexies
-		for (int i = 0;i < movePoint.Length;i++) {
+		lineRenderer.SetVertexCount (counter);//Count of Vertexies
+		for (int i = 0;i < counter;i++) {
 			lineRenderer.SetPosition(i, movePoint[i]);	//finall drawing
 		}
 
@@ -97,6 +100,8 @@ public class Drawable : MonoBehaviour {
 				// * k. With x = 1 and last x = 3, k = 2 gives 8.
 				Vector3[] vecMass = new Vector3[5*lastInt];//Mass For the main way of Object
 				int counter = 0;
+				integet = 0;
+				counter2 = 0;
 				for(int k = 0;k < 5; k++){//x asis number of transform object
 					
 						for (int j = 0;j < array.Length;j++){//Y asis Arra
@@ -128,13 +133,13 @@ public class Drawable : MonoBehaviour {
 	/// 0.001 of mass[counter2].
 	/// </summary>
 	void Movement2(){//movement of Object (AntiMatter)
+		lineRenderer.SetVertexCount (integet);
 		for (int i = 0; i < integet; i++) {
 			if(counter2 < integet - 1 ){
 				mass[i] = Vector3.Lerp(mass[i],mass[counter2+1],speed * Time.deltaTime);
 				if(Vector3.Distance(mass[i],mass[counter2])<0.001f){
 					counter2++;
 				}
-				// SetVertexCount is not called here, so the vertex count is the one Draw last set.
 				lineRenderer.SetPosition ( i,mass[i]);	//finall drawing
 			}
 		}

@@ -43,8 +43,8 @@ public class GuiSlider : MonoBehaviour {
 	}
 	void SlideOut(){
 		Vector3 pos = transform.position;
-		// Moves toward x = 2 until it is more than 0.03 left of neededX.
-		if((pos.x-neededX) < 0.03f){
+		// Moves toward x = 2 until it is within 0.03 of it.
+		if((2-pos.x) > 0.03f){
 			pos.x = Mathf.Lerp(pos.x,2,Time.deltaTime);
 			transform.position = pos;
 		}

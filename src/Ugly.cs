@@ -20,7 +20,7 @@ public class Ugly : MonoBehaviour {
 	void OnTriggerEnter(Collider c){
 		if (c.tag == "Player") {
 			Instantiate (flash, instantiatePoint.position, instantiatePoint.rotation);
-			(Instantiate (flash, instantiatePoint.position, instantiatePoint1.rotation) as GameObject).transform.localScale=new Vector3(-1f,1f,1f);
+			(Instantiate (flash, instantiatePoint1.position, instantiatePoint1.rotation) as GameObject).transform.localScale=new Vector3(-1f,1f,1f);
 			c.SendMessage("SetSad");
 		}
 	}

@@ -74,9 +74,10 @@ public class touch : MonoBehaviour {
 			}
 
 		}
-		// Runs every frame even after touches, so in the editor a mouse release also goes through
-		// WhatIsThis.
-		MouseMy ();
+		// Runs only in frames without touches, so in the editor a mouse release goes through
+		// WhatIsThis, and the release a device simulates from a tap is not handled twice.
+		else
+			MouseMy ();
 	}
 
 

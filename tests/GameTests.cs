@@ -77,13 +77,13 @@ public class GameTests : World {
 	}
 
 	[Fact]
-	public void ShortTraceIsDroppedAndCanBeDrawnAgain() {
+	public void ShortTraceIsDroppedAndCanBeDrawnAgainAtAnyLength() {
 		Load(2);
 		var move = Find<BlackMove>("Player");
 		Scenes.Drag(4, new Vector3(200, 300, 0), new Vector3(260, 300, 0));
 		Assert.Null(move.array);
-		Scenes.Drag(60, Scenes.throughCoins);
-		Assert.NotNull(move.mass);
+		Scenes.Drag(1000, Scenes.throughCoins);
+		Assert.True(move.array.Length > 300);
 	}
 
 	[Fact]

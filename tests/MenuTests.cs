@@ -30,6 +30,15 @@ public class MenuTests : World {
 		Assert.InRange(levels.transform.position.x, -0.1f, 0.03f);
 		Assert.False(other.isShowed);
 		Assert.True(other.transform.position.x > 21.5f);
+		Host.mouseHeld = true;
+		Touch(TouchPhase.Began, 160, 240);
+		for (int i = 0; i < 50; i++) {
+			Touch(TouchPhase.Stationary, 160, 240);
+		}
+		Host.mouseHeld = false;
+		Touch(TouchPhase.Ended, 160, 240);
+		Host.Run(2);
+		Assert.False(levels.isShowed);
 	}
 
 	[Fact]
@@ -153,7 +162,7 @@ public class MenuTests : World {
 		Host.Run(4);
 		Assert.InRange(slider.transform.position.x, 0.5f, 0.53f);
 		Assert.Equal(10, text.fontSize);
-		Host.Run(2);
+		Host.Run(5);
 		Assert.True(slider == null);
 		Assert.True(text.fontSize > 20);
 	}

@@ -179,16 +179,20 @@ public class SceneryTests : World {
 		var draw = With<Drawable>("Line", "Untagged", 0, 0).GetComponent<Drawable>();
 		draw.speed = 5;
 		Host.Frame();
-		Touch(TouchPhase.Began, 100, 300);
-		for (int x = 150; x <= 400; x += 50) {
-			Touch(TouchPhase.Moved, x, 300);
-		}
 		var line = draw.GetComponent<LineRenderer>();
-		Assert.Equal(0, line.positions[5].x, 3);
-		Touch(TouchPhase.Ended, 400, 300);
-		Assert.Equal(30, draw.mass.Length);
-		Host.Run(0.5f);
-		Assert.True(line.positions[0].x > draw.array[0].x);
+		foreach (int points in new[] { 120, 6 }) {
+			Touch(TouchPhase.Began, 100, 300);
+			for (int k = 0; k < points; k++) {
+				Touch(TouchPhase.Moved, 150 + 5 * k, 300);
+			}
+			Assert.Equal(points, line.positions.Length);
+			Assert.Equal((145 + 5 * points - 400) / 48f, line.positions[points - 1].x, 3);
+			Touch(TouchPhase.Ended, 400, 300);
+			Assert.Equal(5 * points, draw.mass.Length);
+			Host.Run(0.5f);
+			Assert.Equal(5 * points, line.positions.Length);
+			Assert.True(line.positions[0].x > draw.array[0].x);
+		}
 	}
 
 	[Fact]
