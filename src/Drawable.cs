@@ -123,6 +123,7 @@ public class Drawable : MonoBehaviour {
 							// Switches Update from Draw to Movement2.
 							ended = true;
 						}
+				lineRenderer.SetVertexCount (integet);
 					
 				
 			}
@@ -133,7 +134,6 @@ public class Drawable : MonoBehaviour {
 	/// 0.001 of mass[counter2].
 	/// </summary>
 	void Movement2(){//movement of Object (AntiMatter)
-		lineRenderer.SetVertexCount (integet);
 		for (int i = 0; i < integet; i++) {
 			if(counter2 < integet - 1 ){
 				mass[i] = Vector3.Lerp(mass[i],mass[counter2+1],speed * Time.deltaTime);

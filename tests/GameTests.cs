@@ -84,6 +84,7 @@ public class GameTests : World {
 		Assert.Null(move.array);
 		Scenes.Drag(1000, Scenes.throughCoins);
 		Assert.True(move.array.Length > 300);
+		Assert.NotNull(move.mass);
 	}
 
 	[Fact]
