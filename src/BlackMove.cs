@@ -151,7 +151,7 @@ public class BlackMove : MonoBehaviour
 				prew -= temp;
 			
 			else
-				prew += temp;;
+				prew += temp;
 			
 			mass[i].x = prew;
 		}
@@ -258,7 +258,7 @@ public class BlackMove : MonoBehaviour
 		if(Physics.Raycast(ray, out hit) && hit.collider.tag == "Finish")
 		{
 			trail.time = trailTime;
-			transform.position = prewInsPoint = hit.point;;
+			transform.position = prewInsPoint = hit.point;
 			playerMadedTouchCount = 0;
 		}
 	}
@@ -347,9 +347,7 @@ public class BlackMove : MonoBehaviour
 					x = Mathf.Abs(x);
 					y = array[0].y - array[array.Length-1].y;
 					
-					Vector3 temp1 = new Vector3(array[i].x+x,array[i].y+-y,array[i].z);
-					
-					temp[p++] = temp1;
+					temp[p++] = new Vector3(array[i].x+x,array[i].y-y,array[i].z);
 				}
 				
 				if(j>1)
@@ -358,9 +356,7 @@ public class BlackMove : MonoBehaviour
 					x = Mathf.Abs(x);
 					y = (array[0].y - array[array.Length-1].y)* j;
 					
-					Vector3 temp1 = new Vector3(array[i].x+x,array[i].y+-y,array[i].z);
-					
-					temp[p++] = temp1;
+					temp[p++] = new Vector3(array[i].x+x,array[i].y-y,array[i].z);
 				}
 				
 			}
@@ -392,7 +388,7 @@ public class BlackMove : MonoBehaviour
 	
 	void PreviewPointer(Vector3 pos)
 	{
-		arraylist.Add(Instantiate(previewPoint,pos,Quaternion.identity) as GameObject);
+		arraylist.Add(Instantiate(previewPoint,pos,Quaternion.identity));
 		
 	}
 }

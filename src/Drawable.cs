@@ -50,8 +50,7 @@ public class Drawable : MonoBehaviour {
 					movePoint = new Vector3[100];//new way
 					counter = 0;
 				}
-				Touch b = Input.GetTouch(i);//get one touch
-				if(b.phase == TouchPhase.Moved){//if finger on screen and he moved than...
+				if(a.phase == TouchPhase.Moved){//if finger on screen and he moved than...
 					ray = Camera.main.ScreenPointToRay(Input.GetTouch (i).position);
 					if(Physics.Raycast(ray,out hit)&& hit.collider.tag == "Finish"){
 						// Only moves whose ray hits a "Finish" collider add a point.
@@ -106,15 +105,13 @@ public class Drawable : MonoBehaviour {
 					
 						for (int j = 0;j < array.Length;j++){//Y asis Arra
 						if(k > 0){
-							Vector3 vec = new Vector3((array[j].x+array[array.Length-1].x)*k,array[j].y,array[j].z);
-									vecMass[counter]=vec;
+									vecMass[counter]=new Vector3((array[j].x+array[array.Length-1].x)*k,array[j].y,array[j].z);
 									counter++;
 							// integet counts points written and bounds the loop in Movement2.
 							integet++;
 						}
 						if(k == 0){
-							Vector3 vec = new Vector3(array[j].x,array[j].y,array[j].z);
-							vecMass[counter]=vec;
+							vecMass[counter]=array[j];
 							counter++;
 							integet++;
 						}

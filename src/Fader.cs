@@ -14,7 +14,7 @@ public class Fader : MonoBehaviour {
 		state = States.start;
 		endSceneActivator = false;
 		// Sized to the screen resolution at Awake.
-		guiTexture.pixelInset = new Rect(0f,0f,(float)Screen.width,(float)Screen.height);
+		guiTexture.pixelInset = new Rect(0f,0f,Screen.width,Screen.height);
 	}
 
 	void Update () {//simple states machine

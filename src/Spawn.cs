@@ -31,7 +31,7 @@ public class Spawn : MonoBehaviour {
 				// Stops creating after missionNeedCoints objects, but the waits keep looping.
 				if(diamondsCreated < missionNeedCoints){
 					diamondsCreated++;
-					GameObject temp = Instantiate(objects[r],insPoints[rPosition].position,insPoints[rPosition].rotation)as GameObject;
+					Instantiate(objects[r],insPoints[rPosition].position,insPoints[rPosition].rotation);
 							}
 				yield return new WaitForSeconds(createWait);
 			}

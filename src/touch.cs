@@ -168,9 +168,7 @@ public class touch : MonoBehaviour {
 	void LastPlayedLevel(){
 		// With no saved level, the fader is told to move on to the next level instead.
 		if(PlayerPrefs.HasKey(MyConst.lastLevel)){
-			string levelName = "";
-			levelName = PlayerPrefs.GetString(MyConst.lastLevel);
-			Application.LoadLevel(levelName);
+			Application.LoadLevel(PlayerPrefs.GetString(MyConst.lastLevel));
 		}else{
 			faderGO.GetComponent<Fader>().state = States.nextLevel;
 		}
