@@ -45,14 +45,14 @@ public class BlackMove : MonoBehaviour
 		isAlive = true;
 		trail = trailGO.GetComponent<TrailRenderer>();
 		// Buffer for traced points, 300 at first; TouchMoved doubles it when it is full.
-		alien = new Vector3[300];
+		tracedPoints = new Vector3[300];
 		touchEnded = false;
 		audioSource = this.GetComponent<AudioSource>();
 	}
 	
 	Ray ray;
 	RaycastHit hit;
-	Vector3[] alien;
+	Vector3[] tracedPoints;
 	Vector3 prewInsPoint;
 	float x;
 	float y;
@@ -60,7 +60,7 @@ public class BlackMove : MonoBehaviour
 	// Update is called once per frame
 	void Update()
 	{
-		Met();
+		ReadInput();
 		
 		if(isFinished)
 		{
@@ -179,7 +179,7 @@ public class BlackMove : MonoBehaviour
 		}
 	}
 	
-	void Met()
+	void ReadInput()
 	{
 		if(!touchEnded)
 		{
@@ -274,7 +274,7 @@ public class BlackMove : MonoBehaviour
 			array = new Vector3[playerMadedTouchCount];
 			for(int i = 0; i < playerMadedTouchCount;i ++)
 			{
-				array[i] = alien[i];
+				array[i] = tracedPoints[i];
 			}
 			CalculatePath();
 			
@@ -292,7 +292,7 @@ public class BlackMove : MonoBehaviour
 			array = null;
 			timer = Time.time + 0.05f;
 			isAlive = true;
-			alien = new Vector3[300];
+			tracedPoints = new Vector3[300];
 			trail.time = 0f;
 		}
 	}
@@ -308,16 +308,16 @@ public class BlackMove : MonoBehaviour
 				audioSource.Play();
 			}
 			
-			Method(hit.point);
+			MoveFingerTrail(hit.point);
 			
 			// Post-increment: count is the slot for this point.
 			int count = playerMadedTouchCount ++;
-			if(count == alien.Length)
-				Array.Resize(ref alien, count * 2);
-			alien[count] = hit.point;
+			if(count == tracedPoints.Length)
+				Array.Resize(ref tracedPoints, count * 2);
+			tracedPoints[count] = hit.point;
 			
 			// Preview markers are spaced at least 0.1 units apart.
-			if(Vector3.Distance(alien[count],prewInsPoint) > 0.1f)
+			if(Vector3.Distance(tracedPoints[count],prewInsPoint) > 0.1f)
 			{
 				PreviewPointer(hit.point);
 				prewInsPoint = hit.point;
@@ -371,13 +371,13 @@ public class BlackMove : MonoBehaviour
 	
 	public GameObject TrailForFinger;
 	GameObject trailTemp;
-	int i = 0;
+	int fingerTrailMoves = 0;
 	
-	void Method(Vector3 point)
+	void MoveFingerTrail(Vector3 point)
 	{
 		// The clone is made on the second call; after that the field holds the clone, which is
 		// only moved.
-		if(i++ == 1)
+		if(fingerTrailMoves++ == 1)
 		{
 			TrailForFinger = Instantiate(TrailForFinger,point,Quaternion.identity)as GameObject;
 		}

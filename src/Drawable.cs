@@ -1,7 +1,7 @@
 using UnityEngine;
 /// <summary>
 /// Records a finger path on surfaces tagged "Finish", draws it with the LineRenderer, and once the
-/// touch ends repeats it five times into mass for Movement2.
+/// touch ends repeats it five times into mass for MoveAlongPath.
 /// </summary>
 public class Drawable : MonoBehaviour {
 
@@ -61,7 +61,7 @@ public class Drawable : MonoBehaviour {
 				}
 				if (Input.GetTouch (i).phase == TouchPhase.Ended) {
 					lastInt = counter;//store count of touches
-					Method ();//start method
+					BuildPath ();//start method
 				}
 			}
 		}
@@ -71,7 +71,7 @@ public class Drawable : MonoBehaviour {
 
 				if(ended == true){
 
-					Movement2();
+					MoveAlongPath();
 				}
 				else {
 					Draw();
@@ -86,7 +86,7 @@ public class Drawable : MonoBehaviour {
 		}
 
 	}
-	void Method(){//final way
+	void BuildPath(){//final way
 		array = new Vector3[lastInt];//Mass For Store Touches
 		for(int i = 0;i < lastInt;i++){
 			array[i] = movePoint[i];//storing
@@ -107,7 +107,7 @@ public class Drawable : MonoBehaviour {
 						if(k > 0){
 									vecMass[counter]=new Vector3((array[j].x+array[array.Length-1].x)*k,array[j].y,array[j].z);
 									counter++;
-							// integet counts points written and bounds the loop in Movement2.
+							// integet counts points written and bounds the loop in MoveAlongPath.
 							integet++;
 						}
 						if(k == 0){
@@ -117,7 +117,7 @@ public class Drawable : MonoBehaviour {
 						}
 								}
 							mass = vecMass;
-							// Switches Update from Draw to Movement2.
+							// Switches Update from Draw to MoveAlongPath.
 							ended = true;
 						}
 				lineRenderer.SetVertexCount (integet);
@@ -130,7 +130,7 @@ public class Drawable : MonoBehaviour {
 	/// Eases every point toward the point after counter2; counter2 advances once point i is within
 	/// 0.001 of mass[counter2].
 	/// </summary>
-	void Movement2(){//movement of Object (AntiMatter)
+	void MoveAlongPath(){//movement of Object (AntiMatter)
 		for (int i = 0; i < integet; i++) {
 			if(counter2 < integet - 1 ){
 				mass[i] = Vector3.Lerp(mass[i],mass[counter2+1],speed * Time.deltaTime);

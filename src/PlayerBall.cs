@@ -17,12 +17,12 @@ public class PlayerBall : MonoBehaviour {
 	[HideInInspector]
 	public Fader fader;
 	public float endWaitTimer = 2f;
-	BlackMove blakMove;
+	BlackMove blackMove;
 	bool once = true;
 	void Start () {
 		audioSource = GetComponent<AudioSource>();
 		timer = Time.time + waitTimeAnimChenger;
-		blakMove = GetComponent<BlackMove>();
+		blackMove = GetComponent<BlackMove>();
 		fader = faderObject.GetComponent<Fader>();
 	}
 
@@ -31,9 +31,9 @@ public class PlayerBall : MonoBehaviour {
 		audioSource.clip = win;
 		audioSource.Play();
 		_guiText.text = "You Win";
-		blakMove.isFinished = true;
-		blakMove.groundPoin.position = transform.position;
-		blakMove.endPoint = true;
+		blackMove.isFinished = true;
+		blackMove.groundPoin.position = transform.position;
+		blackMove.endPoint = true;
 		// Invoke strings must match the method names below.
 		Invoke("StartFaderNextLevel",endWaitTimer);
 	}
@@ -48,11 +48,11 @@ public class PlayerBall : MonoBehaviour {
 			audioSource.volume = 0.3f;
 			audioSource.clip = loose;
 			audioSource.Play ();
-			blakMove.isAlive = false;
+			blackMove.isAlive = false;
 			_guiText.text = "You Loose";
-			blakMove.groundPoin.position = transform.position;
-			blakMove.endPoint = true;
-			Invoke ("StartFaderResresh", endWaitTimer);
+			blackMove.groundPoin.position = transform.position;
+			blackMove.endPoint = true;
+			Invoke ("StartFaderRefresh", endWaitTimer);
 		}
 	}
 
@@ -63,7 +63,7 @@ public class PlayerBall : MonoBehaviour {
 	void StartFaderNextLevel(){
 		fader.state = States.nextLevel;
 	}
-	void StartFaderResresh(){
+	void StartFaderRefresh(){
 		fader.state = States.refresh;
 	}
 

@@ -13,14 +13,14 @@ public class Spawn : MonoBehaviour {
 	int diamondsCreated;
 	void Start () {
 		countOfDeathEnemy = diamondsCreated = 0;
-		StartCoroutine(myCoroutine());
+		StartCoroutine(SpawnWaves());
 	}
 
 	/// <summary>
 	/// After startWait, spawns countOfEnemy objects per wave, createWait apart, with waveWait
 	/// between waves, forever.
 	/// </summary>
-	IEnumerator myCoroutine()
+	IEnumerator SpawnWaves()
 	{
 		yield return new WaitForSeconds (startWait);
 		while (true) {

@@ -7,14 +7,14 @@ public class SwitchToRightPosition : MonoBehaviour {
 	Ray ray;
 	// Use this for initialization
 	void Start () {
-				SetScale ();
+				SetPosition ();
 		}
 	
 	/// <summary>
 	/// Projects a screen point onto a "Finish" surface; other To values leave the position
 	/// unchanged.
 	/// </summary>
-	void SetScale(){
+	void SetPosition(){
 			switch(to){
 				case To.top: SetTo(new Vector3(Screen.width/2,Screen.height,0));
 						break;

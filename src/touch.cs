@@ -77,7 +77,7 @@ public class touch : MonoBehaviour {
 		// Runs only in frames without touches, so in the editor a mouse release goes through
 		// WhatIsThis, and the release a device simulates from a tap is not handled twice.
 		else
-			MouseMy ();
+			MouseUp ();
 	}
 
 
@@ -141,7 +141,7 @@ public class touch : MonoBehaviour {
 		AudioSource.PlayClipAtPoint (beepAudio, mainCameraTransform.position);
 	}
 
-	void MouseMy(){
+	void MouseUp(){
 		if(Input.GetMouseButtonUp(0)){
 			ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			WhatIsThis(ray);
