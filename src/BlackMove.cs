@@ -265,7 +265,7 @@ public class BlackMove : MonoBehaviour
 	
 	void TouchEnded()
 	{
-		// Traces of three or fewer points are discarded, the buffer is reset and the trail is
+		// Traces of two or fewer points are discarded, the buffer is reset and the trail is
 		// hidden.
 		if(playerMadedTouchCount > 2) 
 		{
